@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ChristmasOffers : MonoBehaviour {
+
+	public void PurchasedOffer ()
+	{
+		gameObject.SetActive (false);
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The stand-ins keep static state: the tests run one at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// The example's scene, loaded once as the game loads it, and what its start printed.
+public static class Scene {
+
+	public static IntegrationManager Manager { get; private set; }
+	public static readonly string StartLog = Run (() => Manager = Program.Load (null));
+
+	// Runs the action and returns what it printed.
+	public static string Run (Action action)
+	{
+		TextWriter console = Console.Out;
+		var output = new StringWriter ();
+		Console.SetOut (output);
+		try {
+			action ();
+		} finally {
+			Console.SetOut (console);
+		}
+		return output.ToString ();
+	}
+}
+
+// Each test starts with the scene loaded and no player prefs.
+public abstract class SceneTest {
+
+	protected readonly IntegrationManager Manager = Scene.Manager;
+
+	protected SceneTest ()
+	{
+		PlayerPrefs.DeleteAll ();
+	}
+}
