@@ -68,7 +68,7 @@ public class IntegrationManager : MonoBehaviour {
 
 
 	private static bool ObjCreated;
-	List<string> delegateHistory; 	
+	List<string> delegateHistory = new List<string> (); 	
 
 	[System.Serializable]
 	public class myPlatform
@@ -180,6 +180,7 @@ public class IntegrationManager : MonoBehaviour {
 
 		UM_AdManager.StartInterstitialAd ();
 		UM_AdManager.LoadInterstitialAd ();
+		UM_AdManager.LoadRewardedVideoAd ();
 		banner = UM_AdManager.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.SMART_BANNER);
 
 	}
@@ -203,7 +204,8 @@ public class IntegrationManager : MonoBehaviour {
 	}
 
 	public void ShowAdmobRewardedVideo(){
-		
+		UM_AdManager.ShowRewardedVideoAd ();
+		UM_AdManager.LoadRewardedVideoAd ();
 	}
 
 	/*===================================UNITY ADS==================================*/
@@ -406,12 +408,14 @@ public class IntegrationManager : MonoBehaviour {
 				if (adState.Equals("incentivized_result_complete")) {
 					if(typeOfReward.Equals("Cash") || typeOfReward.Equals("Gold") || typeOfReward.Equals("Coin"))
 					{
+						PayReward (typeOfReward, valueOfReward);
 					}
 				}
 				if (adState.Equals ("incentivized_result_incomplete")) {
 				}
 			};
 			HZIncentivizedAd.SetDisplayListener (listener);
+			HZIncentivizedAd.Show ();
 		}
 		HZIncentivizedAd.Fetch ();
 	}
@@ -439,6 +443,7 @@ public class IntegrationManager : MonoBehaviour {
 				}
 			};
 			HZIncentivizedAd.SetDisplayListener (listener);
+			HZIncentivizedAd.Show ();
 		} else {
 			if (NeedPopup) {
 				GameObject Popup = Instantiate (PopUpObj);
@@ -448,6 +453,16 @@ public class IntegrationManager : MonoBehaviour {
 			}
 		}
 		HZIncentivizedAd.Fetch ();
+	}
+
+	void PayReward(string typeOfReward,int valueOfReward)
+	{
+		GameController gameController = FindObjectOfType<GameController> ();
+		if (typeOfReward.Equals ("Gold")) {
+			gameController.UpdateGold (valueOfReward);
+		} else {
+			gameController.UpdateCash (valueOfReward);
+		}
 	}
 	/*===================================END DECLARING HEYZAPP ADS==================================*/
 
@@ -743,6 +758,15 @@ public class IntegrationManager : MonoBehaviour {
 	}
 
 	void StartChartboost(){
+		Chartboost.didInitialize += didInitialize;
+		Chartboost.didFailToLoadRewardedVideo += didFailToLoadRewardedVideo;
+		Chartboost.didDismissRewardedVideo += didDismissRewardedVideo;
+		Chartboost.didCloseRewardedVideo += didCloseRewardedVideo;
+		Chartboost.didClickRewardedVideo += didClickRewardedVideo;
+		Chartboost.didCacheRewardedVideo += didCacheRewardedVideo;
+		Chartboost.shouldDisplayRewardedVideo += shouldDisplayRewardedVideo;
+		Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+		Chartboost.didDisplayRewardedVideo += didDisplayRewardedVideo;
 		Chartboost.setAutoCacheAds(true);
 	}
 

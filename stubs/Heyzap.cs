@@ -1,5 +1,5 @@
 // Stand-in for the Heyzap ads SDK: no ad network is reached; an ad is available once fetched after
-// Start, and showing it uses it up.
+// Start, and showing it uses it up. A shown incentivized video tells the display listener how it ended.
 using System;
 
 namespace Heyzap {
@@ -59,12 +59,20 @@ namespace Heyzap {
 
 		public delegate void AdDisplayListener (string adState, string adTag);
 
+		// How a shown video ends: a test may make it "incentivized_result_incomplete".
+		public static string NextResult = "incentivized_result_complete";
 		static HZAd ad = new HZAd ("incentivized video");
 		static AdDisplayListener listener;
 
 		public static void Fetch () { ad.Fetch (); }
 		public static bool IsAvailable () { return ad.IsAvailable (); }
-		public static void Show () { ad.Show (); }
+
+		public static void Show ()
+		{
+			if (ad.Show () && listener != null) {
+				listener (NextResult, "default");
+			}
+		}
 
 		public static void SetDisplayListener (AdDisplayListener displayListener)
 		{

@@ -8,7 +8,7 @@ using SA.Common.Models;
 
 public static class UM_AdManager {
 
-	static bool interstitialLoaded;
+	static bool interstitialLoaded, rewardedVideoLoaded;
 	static int banners;
 
 	public static void ResetActions ()
@@ -27,14 +27,35 @@ public static class UM_AdManager {
 
 	public static void LoadInterstitialAd ()
 	{
-		interstitialLoaded = true;
-		Console.WriteLine ("AdMob interstitial loaded: " + GoogleMobileAdSettings.Instance.Android_InterstisialsUnitId);
+		interstitialLoaded = Load ("interstitial", GoogleMobileAdSettings.Instance.Android_InterstisialsUnitId);
 	}
 
 	public static void ShowInterstitialAd ()
 	{
-		Console.WriteLine (interstitialLoaded ? "AdMob interstitial shown" : "AdMob interstitial not loaded");
-		interstitialLoaded = false;
+		interstitialLoaded = Show ("interstitial", interstitialLoaded);
+	}
+
+	public static void LoadRewardedVideoAd ()
+	{
+		rewardedVideoLoaded = Load ("rewarded video", GoogleMobileAdSettings.Instance.Android_RewardedVideoAdUnitId);
+	}
+
+	public static void ShowRewardedVideoAd ()
+	{
+		rewardedVideoLoaded = Show ("rewarded video", rewardedVideoLoaded);
+	}
+
+	static bool Load (string kind, string unitId)
+	{
+		Console.WriteLine ("AdMob " + kind + " loaded: " + unitId);
+		return true;
+	}
+
+	// Shows the ad when one is loaded; it is used up either way.
+	static bool Show (string kind, bool loaded)
+	{
+		Console.WriteLine ("AdMob " + kind + (loaded ? " shown" : " not loaded"));
+		return false;
 	}
 
 	public static int CreateAdBanner (TextAnchor anchor, GADBannerSize size)

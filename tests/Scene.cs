@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using Heyzap;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 // The stand-ins keep static state: the tests run one at a time.
@@ -27,7 +29,7 @@ public static class Scene {
 	}
 }
 
-// Each test starts with the scene loaded and no player prefs.
+// Each test starts with the scene loaded, no player prefs, and ads that end well.
 public abstract class SceneTest {
 
 	protected readonly IntegrationManager Manager = Scene.Manager;
@@ -35,5 +37,13 @@ public abstract class SceneTest {
 	protected SceneTest ()
 	{
 		PlayerPrefs.DeleteAll ();
+		Advertisement.NextResult = ShowResult.Finished;
+		HZIncentivizedAd.NextResult = "incentivized_result_complete";
+	}
+
+	protected static string NoAds (Action action)
+	{
+		PlayerPrefs.SetString ("ShowAds", "NO");
+		return Scene.Run (action);
 	}
 }
