@@ -50,6 +50,7 @@ public static class Program {
 		manager.UnityTestAds = true;
 		manager.HeyzappID = "heyzap-publisher-id";
 		manager.AnalyticsID = "UA-0000000-1";
+		manager.TestInAppPurchases = true;
 		manager.notificationmanager = new [] {
 			new IntegrationManager.NotificationManager { Description = "Your daily gold is waiting", Seconds = 86400, isRewarded = true, TypeOfReward = IntegrationManager.NotificationManager.rType.Gold, ValueRewards = 10 },
 			new IntegrationManager.NotificationManager { Description = "Come back and play", Seconds = 259200 },

@@ -344,6 +344,7 @@ public class IntegrationManager : MonoBehaviour {
 			localNotifications [i].SetIconName ("notification_icon_name");
 			localNotifications [i].SetSoundName ("notification_sound_name");
 			localNotifications [i].SetVibration (true);
+			Singleton<AndroidNotificationManager>.Instance.ScheduleLocalNotification (localNotifications [i]);
 		}   
 	}
 
@@ -368,6 +369,9 @@ public class IntegrationManager : MonoBehaviour {
 			Popup.transform.SetParent (CanvasObj.transform, false);
 			string Message = "App was laucnhed with notification id: " + notificationid.ToString() + " (Local Notifications)" ;
 			Popup.GetComponent<PopUp> ().setPopUp ("Notification ", Message, "OK", "ok");			
+		}
+		if (notificationmanager [notificationid].isRewarded) {
+			PayReward (notificationmanager [notificationid].TypeOfReward.ToString (), notificationmanager [notificationid].ValueRewards);
 		}
 	}
 
@@ -581,7 +585,9 @@ public class IntegrationManager : MonoBehaviour {
 	/*===================================START DECLARING IN-APP PURCHASES===================================*/
 	public void TestPurchase()
 	{
-		
+		if (TestInAppPurchases) {
+			Purchase_Consumable ("android.test.purchased");
+		}
 	}
 	public string getLocalizePrice(string ProductID)
 	{
@@ -636,15 +642,18 @@ public class IntegrationManager : MonoBehaviour {
 		StartUnityAds ();
 		StartHeyzApp ();
 
+		UM_InAppPurchaseManager.Client.OnBillingConnectFinishedAction += OnConnectFinished;
 		UM_InAppPurchaseManager.Client.Connect ();
 
 		StartChartboost ();
+		StartGoogleAnalytics ();
 
 		if (hasServices) {
 			if (Singleton<UM_GameServiceManager>.Instance.ConnectionSate != UM_ConnectionState.CONNECTED) {
 				Singleton<UM_GameServiceManager>.Instance.Connect();
 			}		
 		}
+		LoadLaunchNotification ();
 	}
 
 	/*====================STARTS DECLARING SOCIAL SHARING====================*/

@@ -68,9 +68,18 @@ public class AndroidNotificationManager {
 	public event Action<int> OnNotificationIdLoaded = delegate { };
 	public int? LaunchNotificationId;
 
+	List<AndroidNotificationBuilder> scheduled = new List<AndroidNotificationBuilder> ();
+
+	public void ScheduleLocalNotification (AndroidNotificationBuilder notification)
+	{
+		scheduled.Add (notification);
+		Console.WriteLine ("Local notification " + notification.Id + " scheduled in " + notification.Time + " s: " + notification.Title + ": " + notification.Message);
+	}
+
 	public void CancelAllLocalNotifications ()
 	{
-		Console.WriteLine ("Local notifications cancelled");
+		Console.WriteLine (scheduled.Count + " local notifications cancelled");
+		scheduled.Clear ();
 	}
 
 	public void LocadAppLaunchNotificationId ()

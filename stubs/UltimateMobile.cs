@@ -98,6 +98,7 @@ public class UM_InAppPurchaseManager {
 
 	public bool Pays;
 	public bool IsConnected;
+	public event Action<UM_BillingConnectionResult> OnBillingConnectFinishedAction = delegate { };
 	public event Action<UM_PurchaseResult> OnPurchaseFinished = delegate { };
 	List<string> purchased = new List<string> ();
 
@@ -105,6 +106,7 @@ public class UM_InAppPurchaseManager {
 	{
 		IsConnected = true;
 		Console.WriteLine ("Billing connected");
+		OnBillingConnectFinishedAction (new UM_BillingConnectionResult { isSuccess = true });
 	}
 
 	public void Purchase (string productId)

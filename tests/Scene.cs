@@ -29,7 +29,7 @@ public static class Scene {
 	}
 }
 
-// Each test starts with the scene loaded, no player prefs, and ads that end well.
+// Each test starts with the scene loaded, no player prefs, ads that end well and a store that answers unpaid.
 public abstract class SceneTest {
 
 	protected readonly IntegrationManager Manager = Scene.Manager;
@@ -39,6 +39,8 @@ public abstract class SceneTest {
 		PlayerPrefs.DeleteAll ();
 		Advertisement.NextResult = ShowResult.Finished;
 		HZIncentivizedAd.NextResult = "incentivized_result_complete";
+		UM_InAppPurchaseManager.Client.Pays = false;
+		UM_InAppPurchaseManager.Client.IsConnected = true;
 	}
 
 	protected static string NoAds (Action action)
