@@ -31,9 +31,9 @@ public static class Program {
 		Singleton<AndroidNotificationManager>.Instance.LaunchNotificationId = launchNotificationId;
 		var canvas = new GameObject ("Canvas");
 		PopUp popUp = new GameObject ("PopUp").AddComponent<PopUp> ();
-		popUp.Title = popUp.gameObject.AddComponent<Text> ();
-		popUp.Message = popUp.gameObject.AddComponent<Text> ();
-		popUp.ButtonLabel = popUp.gameObject.AddComponent<Text> ();
+		popUp.Title = Label ("Title", popUp);
+		popUp.Message = Label ("Message", popUp);
+		popUp.ButtonLabel = Label ("ButtonLabel", popUp);
 		GameController game = new GameObject ("GameController").AddComponent<GameController> ();
 		game.CashText = new GameObject ("Cash").AddComponent<Text> ();
 		game.GoldText = new GameObject ("Gold").AddComponent<Text> ();
@@ -63,6 +63,14 @@ public static class Program {
 		Send (manager, "Awake");
 		Send (manager, "Start");
 		return manager;
+	}
+
+	// A Text on a child of the pop-up, as each graphic stands on its own object.
+	static Text Label (string name, PopUp popUp)
+	{
+		var label = new GameObject (name);
+		label.transform.SetParent (popUp.transform, false);
+		return label.AddComponent<Text> ();
 	}
 
 	static IntegrationManager.myPlatform Platform (string name)

@@ -295,11 +295,9 @@ public class IntegrationManager : MonoBehaviour {
 					string Message = "You have completed the video, collect your reward of " + _value.ToString () + " " + _reward;
 					Popup.GetComponent<PopUp> ().setPopUp ("Get your reward", Message, "Collect", "ok");			
 
-					GameController gameController = FindObjectOfType<GameController> ();
-					gameController.UpdateCash (_value);
-
 					Instance.UpdateAnalytics ("Unity Reward Video", "Completed", "Cash 100");
 				}
+				PayReward (_reward, _value);
 			}
 			break;
 		case ShowResult.Skipped:

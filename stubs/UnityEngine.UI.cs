@@ -1,9 +1,11 @@
 // Stand-in for Unity's UI package (UnityEngine.UI): a Text label that prints what it is set to,
-// with its GameObject's name. It is this stand-in's screen.
+// with its GameObject's name and its parent's. It is this stand-in's screen. As Unity's graphics, one
+// GameObject holds one Text at most.
 using System;
 
 namespace UnityEngine.UI {
 
+	[DisallowMultipleComponent]
 	public class Text : Component {
 
 		string value;
@@ -12,7 +14,7 @@ namespace UnityEngine.UI {
 			get { return value; }
 			set {
 				this.value = value;
-				Console.WriteLine (gameObject.name + ": " + value);
+				Console.WriteLine ((transform.parent ? transform.parent.gameObject.name + "/" : "") + gameObject.name + ": " + value);
 			}
 		}
 	}

@@ -17,19 +17,13 @@ namespace UnityEngine {
 			return !ReferenceEquals (exists, null) && !exists.destroyed;
 		}
 
-		// Copies a GameObject with its components; references to the original's components point at their copies.
+		// Copies a GameObject with its components and children; references to the original's components point at their copies.
 		public static T Instantiate<T> (T original) where T : Object
 		{
-			var source = (GameObject) (Object) original;
-			var copy = new GameObject (source.name) { active = source.active };
-			var copies = new Dictionary<Object, Object> { { source, copy }, { source.transform, copy.transform } };
-			foreach (Component component in source.components) {
-				var c = (Component) component.MemberwiseClone ();
-				c.gameObject = copy;
-				copy.components.Add (c);
-				copies [component] = c;
-			}
-			foreach (Component c in copy.components) {
+			var copies = new Dictionary<Object, Object> ();
+			var components = new List<Component> ();
+			Copy ((GameObject) (Object) original, null, copies, components);
+			foreach (Component c in components) {
 				foreach (FieldInfo field in c.GetType ().GetFields (BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)) {
 					if (field.GetValue (c) is Object value && copies.ContainsKey (value)) {
 						field.SetValue (c, copies [value]);
@@ -37,6 +31,24 @@ namespace UnityEngine {
 				}
 			}
 			return (T) copies [original];
+		}
+
+		static void Copy (GameObject source, Transform parent, Dictionary<Object, Object> copies, List<Component> components)
+		{
+			var copy = new GameObject (source.name) { active = source.active };
+			copy.transform.SetParent (parent, false);
+			copies [source] = copy;
+			copies [source.transform] = copy.transform;
+			foreach (Component component in source.components) {
+				var c = (Component) component.MemberwiseClone ();
+				c.gameObject = copy;
+				copy.components.Add (c);
+				copies [component] = c;
+				components.Add (c);
+			}
+			foreach (GameObject child in GameObject.live.FindAll (go => go.transform.parent == source.transform)) {
+				Copy (child, copy.transform, copies, components);
+			}
 		}
 
 		public static void Destroy (Object obj)
@@ -96,8 +108,12 @@ namespace UnityEngine {
 			Console.WriteLine (name + (value ? " shown" : " hidden"));
 		}
 
+		// As Unity, refuses a second component whose class disallows it, and returns null.
 		public T AddComponent<T> () where T : Component, new ()
 		{
+			if (typeof (T).IsDefined (typeof (DisallowMultipleComponent), true) && GetComponent<T> () != null) {
+				return null;
+			}
 			var c = new T { gameObject = this };
 			components.Add (c);
 			return c;
@@ -243,6 +259,9 @@ namespace UnityEngine {
 	}
 
 	public class WaitForEndOfFrame {
+	}
+
+	public class DisallowMultipleComponent : Attribute {
 	}
 
 	public class HeaderAttribute : Attribute {

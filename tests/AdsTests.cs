@@ -38,14 +38,17 @@ public class AdsTests : SceneTest {
 	public void UnityAdsRewardIsPaidOnlyWhenFinished ()
 	{
 		string finished = Scene.Run (() => Manager.ShowUnityAds_RewardedVideo ("Cash", 100));
-		Assert.Contains ("MyPopup: You have completed the video, collect your reward of 100 Cash", finished);
+		Assert.Contains ("MyPopup/Message: You have completed the video, collect your reward of 100 Cash", finished);
 		Assert.Contains ("Cash: 100", finished);
 		Assert.Contains ("Unity Reward Video / Completed / Cash 100", finished);
 
 		Advertisement.NextResult = ShowResult.Skipped;
-		Assert.Contains ("MyPopup: Video Skipped", Scene.Run (() => Manager.ShowUnityAds_RewardedVideo ("Cash", 100)));
+		Assert.Contains ("MyPopup/Title: Video Skipped", Scene.Run (() => Manager.ShowUnityAds_RewardedVideo ("Cash", 100)));
 		Advertisement.NextResult = ShowResult.Failed;
-		Assert.Contains ("MyPopup: Video Failed", Scene.Run (() => Manager.ShowUnityAds_RewardedVideo ("Cash", 100)));
+		Assert.Contains ("MyPopup/Title: Video Failed", Scene.Run (() => Manager.ShowUnityAds_RewardedVideo ("Cash", 100)));
+		Advertisement.NextResult = ShowResult.Finished;
+		Manager.NeedPopup = false;
+		Assert.Contains ("Gold: 50", Scene.Run (() => Manager.ShowUnityAds_RewardedVideo ("Gold", 50)));
 		Assert.Equal (100, UnityEngine.PlayerPrefs.GetInt ("total_cash"));
 	}
 
@@ -72,20 +75,20 @@ public class AdsTests : SceneTest {
 	{
 		Assert.Contains ("Gold: 30", Scene.Run (() => Manager.ShowHeyzApp_RewardsVideo ("Gold", 30)));
 		Assert.Contains ("Cash: 20", Scene.Run (() => Manager.ShowHeyzApp_RewardsVideo ("Coin", 20)));
-		Assert.Contains ("MyPopup: Get your reward", Scene.Run (Manager.ShowHeyzApp_RewardsVideo));
+		Assert.Contains ("MyPopup/Title: Get your reward", Scene.Run (Manager.ShowHeyzApp_RewardsVideo));
 		HZIncentivizedAd.NextResult = "incentivized_result_incomplete";
-		Assert.Contains ("MyPopup: Video incompleted", Scene.Run (Manager.ShowHeyzApp_RewardsVideo));
+		Assert.Contains ("MyPopup/Title: Video incompleted", Scene.Run (Manager.ShowHeyzApp_RewardsVideo));
 
 		Scene.Run (HZIncentivizedAd.Show);
 		string unavailable = Scene.Run (Manager.ShowHeyzApp_RewardsVideo);
-		Assert.Contains ("MyPopup: Video Unavailable", unavailable);
+		Assert.Contains ("MyPopup/Title: Video Unavailable", unavailable);
 		Assert.DoesNotContain ("shown", unavailable);
 	}
 
 	[Fact]
 	public void ChartboostInterstitialAndMoreAppsAreShownAndTheInterstitialNotOnceAdsAreRemoved ()
 	{
-		Assert.Contains ("MyPopup: Chartboost initialize status True (CB Init)", Scene.StartLog);
+		Assert.Contains ("MyPopup/Message: Chartboost initialize status True (CB Init)", Scene.StartLog);
 		Assert.True (Manager.hasCBInterstitials ());
 		Assert.Equal ("Chartboost interstitial shown at Default\n", Scene.Run (Manager.ShowChartBoost_Interstitial));
 		Assert.Equal ("Chartboost more apps shown at Default\n", Scene.Run (Manager.ShowMoreGames));

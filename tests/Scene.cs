@@ -29,13 +29,14 @@ public static class Scene {
 	}
 }
 
-// Each test starts with the scene loaded, no player prefs, ads that end well and a store that answers unpaid.
+// Each test starts with the scene loaded, its pop-ups on, no player prefs, ads that end well and a store that answers unpaid.
 public abstract class SceneTest {
 
 	protected readonly IntegrationManager Manager = Scene.Manager;
 
 	protected SceneTest ()
 	{
+		Manager.NeedPopup = true;
 		PlayerPrefs.DeleteAll ();
 		Advertisement.NextResult = ShowResult.Finished;
 		HZIncentivizedAd.NextResult = "incentivized_result_complete";

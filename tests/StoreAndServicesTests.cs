@@ -23,24 +23,24 @@ public class StoreAndServicesTests : SceneTest {
 		Assert.Equal ("Done", PlayerPrefs.GetString ("Christmas_All_Items"));
 		Assert.Equal ("Done", PlayerPrefs.GetString ("Christmas_All_Levels"));
 		Assert.Equal (2, Regex.Matches (log, "ChristmasOffers hidden").Count);
-		Assert.Equal (9, Regex.Matches (log, "MyPopup: Purchase success").Count);
+		Assert.Equal (9, Regex.Matches (log, "MyPopup/Title: Purchase success").Count);
 		Assert.Equal (9, Regex.Matches (log, "UA-0000000-1 event hit: Inapp Purchases / Purchased").Count);
 	}
 
 	[Fact]
 	public void PurchaseFailuresShowTheirPopups ()
 	{
-		Assert.Contains ("MyPopup: Billing Initiated Success", Scene.StartLog);
-		Assert.Contains ("MyPopup: Purchased Status : Gold Pack 50 Failed", Scene.Run (() => Manager.Purchase_Consumable ("gp_1")));
+		Assert.Contains ("MyPopup/Title: Billing Initiated Success", Scene.StartLog);
+		Assert.Contains ("MyPopup/Message: Purchased Status : Gold Pack 50 Failed", Scene.Run (() => Manager.Purchase_Consumable ("gp_1")));
 		Assert.Equal (0, PlayerPrefs.GetInt ("total_gold"));
 
 		UM_InAppPurchaseManager.Client.Pays = true;
 		Manager.Purchase_NonConsumable ("remove_ads");
-		Assert.Contains ("MyPopup: Already purchased", Scene.Run (() => Manager.Purchase_NonConsumable ("remove_ads")));
+		Assert.Contains ("MyPopup/Title: Already purchased", Scene.Run (() => Manager.Purchase_NonConsumable ("remove_ads")));
 
 		UM_InAppPurchaseManager.Client.IsConnected = false;
-		Assert.Contains ("MyPopup: Error", Scene.Run (() => Manager.Purchase_Consumable ("cp_1")));
-		Assert.Contains ("MyPopup: Error", Scene.Run (() => Manager.Purchase_NonConsumable ("unlock_all")));
+		Assert.Contains ("MyPopup/Title: Error", Scene.Run (() => Manager.Purchase_Consumable ("cp_1")));
+		Assert.Contains ("MyPopup/Title: Error", Scene.Run (() => Manager.Purchase_NonConsumable ("unlock_all")));
 		Assert.Equal (0, PlayerPrefs.GetInt ("total_cash"));
 	}
 
@@ -56,7 +56,7 @@ public class StoreAndServicesTests : SceneTest {
 		Manager.TestInAppPurchases = false;
 		Assert.Equal ("", Scene.Run (Manager.TestPurchase));
 		Manager.TestInAppPurchases = true;
-		Assert.StartsWith ("Store: android.test.purchased not paid\nMyPopup: Purchase Failed", Scene.Run (Manager.TestPurchase));
+		Assert.StartsWith ("Store: android.test.purchased not paid\nMyPopup/Title: Purchase Failed", Scene.Run (Manager.TestPurchase));
 	}
 
 	[Fact]
@@ -83,9 +83,9 @@ public class StoreAndServicesTests : SceneTest {
 		device.LaunchNotificationId = 1;
 		string plain = Scene.Run (device.LocadAppLaunchNotificationId);
 		device.LaunchNotificationId = null;
-		Assert.Contains ("MyPopup: App was laucnhed with notification id: 0", rewarded);
+		Assert.Contains ("MyPopup/Message: App was laucnhed with notification id: 0", rewarded);
 		Assert.Contains ("Gold: 10", rewarded);
-		Assert.Contains ("MyPopup: App was laucnhed with notification id: 1", plain);
+		Assert.Contains ("MyPopup/Message: App was laucnhed with notification id: 1", plain);
 		Assert.Equal (10, PlayerPrefs.GetInt ("total_gold"));
 	}
 
