@@ -589,9 +589,7 @@ public class IntegrationManager : MonoBehaviour {
 	}
 	public string getLocalizePrice(string ProductID)
 	{
-		string value = string.Empty;
-		value = AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails (ProductID).LocalizedPrice;
-		return value;
+		return AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails (ProductID).LocalizedPrice;
 	}
 	public void Purchase_NonConsumable(string InAppID)
 	{
