@@ -575,7 +575,7 @@ public class IntegrationManager : MonoBehaviour {
 				GameObject Popup = Instantiate (PopUpObj);
 				Popup.name = "MyPopup";
 				Popup.transform.SetParent (CanvasObj.transform, false);
-				string Message = "Purchased Status : "+ "" + result.product.DisplayName + "" + " Failed ";
+				string Message = "Purchased Status : " + result.product.DisplayName + " Failed ";
 				Popup.GetComponent<PopUp> ().setPopUp ("Purchase Failed", Message, "OK", "ok");			
 			}
 		}
